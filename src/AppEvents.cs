@@ -57,6 +57,30 @@ namespace FileTransfer
             }
         }
 
+        /// <summary>
+        /// Makes the procedure the one current task, relays its events to Started, Stopped and
+        /// Updated, and starts it.
+        /// </summary>
+        public static void RunTask(ProgressCallback procedure)
+        {
+            m_Power = new Downloader(procedure);
+            m_Power.Finished += (sender, e) => Started?.Invoke(sender, e);
+            m_Power.Progressed += (sender, e) => Stopped?.Invoke(sender, e);
+            m_Power.StatusChanged += (sender, e) => Updated?.Invoke(sender, e);
+            m_Power.Start();
+        }
+
+        /// <summary>
+        /// Asks the current task to stop; its procedure ends at its next check.
+        /// </summary>
+        public static void StopTask()
+        {
+            if (m_Power != null)
+            {
+                m_Power.Stop();
+            }
+        }
+
         public static bool IsTaskCancelled
         {
             get

@@ -71,11 +71,10 @@ namespace FileTransfer
             this.downloader = new Downloader(new ProgressCallback(this.OnProgress));
             this.downloader.StatusChanged += new StatusChangedHandler(this.OnStatusChanged);
             this.fileStreams = new FileStream[this.fileCount];
-            this.donePlayer = new SoundPlayer(Resources.done);
+            this.donePlayer = new SoundPlayer(Resources.DoneSound);
             InitializeComponent();
 
-            // The size is cast to int before formatting, so totals over int.MaxValue bytes wrap.
-            infoTextBox.Text = "Device: " + profile + Environment.NewLine + "CDA: " + profile.Cda + Environment.NewLine + "Market: " + profile.Market + Environment.NewLine + "Operator: " + profile.Operator + Environment.NewLine + "Network: " + release.Network + Environment.NewLine + "Release: " + release.Version + " / " + release.Revision + Environment.NewLine + "Size: " + FormatSize((int)this.totalSize);
+            infoTextBox.Text = "Device: " + profile + Environment.NewLine + "CDA: " + profile.Cda + Environment.NewLine + "Market: " + profile.Market + Environment.NewLine + "Operator: " + profile.Operator + Environment.NewLine + "Network: " + release.Network + Environment.NewLine + "Release: " + release.Version + " / " + release.Revision + Environment.NewLine + "Size: " + FormatSize(this.totalSize);
         }
 
         private delegate DialogResult MessageHandler(string text, string caption, MessageBoxButtons buttons);

@@ -1,8 +1,8 @@
 /*
  * Wraps a worker thread for a caller-supplied progress callback and remembers the synchronization
  * context of the thread that created it. Volatile flags for running, cancel-requested, finished
- * and disposed can be read from any thread through properties, and the events report progress,
- * completion and failure.
+ * and disposed can be read from any thread through properties, and the events report the start of
+ * the task, its stop (cancelled or not) and its end.
  */
 using System;
 using System.Threading;
@@ -17,7 +17,7 @@ namespace FileTransfer
 
         public event StartedHandler Finished;
 
-        public event StatusChangedHandler Failed;
+        public event StatusChangedHandler StatusChanged;
 
         #endregion
 
@@ -45,7 +45,7 @@ namespace FileTransfer
             // Captured at construction, so create this on the UI thread to get that thread's
             // context; on a thread without a context this is null.
             syncContext = SynchronizationContext.Current;
-            // The thread is created here but not started.
+            // The thread is created here but not started; Start starts it.
             worker = new Thread(new ThreadStart(Power));
             taskProcedure = taskProc;
         }

@@ -47,6 +47,33 @@ namespace FileTransfer
         }
 
         /// <summary>
+        /// Shows the sort arrow of the given order on one column header and clears it on the
+        /// others, through the header's format flags.
+        /// </summary>
+        public void SetSortIcon(int columnIndex, SortOrder order)
+        {
+            IntPtr header = SendMessage(Handle, ListViewMsgStyle1, IntPtr.Zero, IntPtr.Zero);
+
+            for (int column = 0; column < Columns.Count; column++)
+            {
+                var item = new ListItemNative { Mask = ListItemNative.ItemMaskFlags.TextFlag };
+                SendMessage(header, ListViewMsgStyle3, new IntPtr(column), ref item);
+
+                item.State &= ~(ListItemNative.ItemStateFlags.StateChanged | ListItemNative.ItemStateFlags.StateValid);
+                if (column == columnIndex && order == SortOrder.Ascending)
+                {
+                    item.State |= ListItemNative.ItemStateFlags.StateChanged;
+                }
+                else if (column == columnIndex && order == SortOrder.Descending)
+                {
+                    item.State |= ListItemNative.ItemStateFlags.StateValid;
+                }
+
+                SendMessage(header, ListViewMsgStyle4, new IntPtr(column), ref item);
+            }
+        }
+
+        /// <summary>
         /// Setting Result to zero and returning skips base.WndProc, so the native control never
         /// handles focus loss or right-button presses.
         /// </summary>

@@ -1,5 +1,6 @@
 using System.CodeDom.Compiler;
 using System.Configuration;
+using System.Diagnostics;
 
 namespace XperiFirm.Properties
 {
@@ -23,6 +24,17 @@ namespace XperiFirm.Properties
 
 		public Settings()
 		{
+		}
+
+		[ApplicationScopedSetting]
+		[DebuggerNonUserCode]
+		[DefaultSettingValue("http://localhost:8765/")]
+		public string ServerUrl
+		{
+			get
+			{
+				return (string)this["ServerUrl"];
+			}
 		}
 	}
 }
