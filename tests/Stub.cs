@@ -1,0 +1,86 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using XperiFirm.Properties;
+
+// Two forms built at once crash Mono's Windows Forms.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace FileTransfer.Tests
+{
+    /// <summary>
+    /// Starts the stand-in server of stubs/ once on a free port of 127.0.0.1, points ServerUrl at
+    /// it, and helps the tests reach the forms' private parts and wait on their message loop.
+    /// </summary>
+    internal static class Stub
+    {
+        public static readonly string Root = FindRoot();
+        public static readonly string Url = Start();
+
+        private static string FindRoot()
+        {
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(folder, "stubs", "firmware_server.py")))
+                folder = Path.GetDirectoryName(folder.TrimEnd(Path.DirectorySeparatorChar));
+            return folder;
+        }
+
+        private static string Start()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+
+            Process server = Process.Start(new ProcessStartInfo("python3", "stubs/firmware_server.py " + port)
+            {
+                WorkingDirectory = Root,
+                UseShellExecute = false,
+                RedirectStandardError = true
+            });
+            server.ErrorDataReceived += (sender, e) => { };
+            server.BeginErrorReadLine();
+            AppDomain.CurrentDomain.ProcessExit += (sender, e) => server.Kill();
+
+            string url = "http://127.0.0.1:" + port + "/";
+            WaitFor(() => { try { new WebClient().DownloadString(url + "catalogue"); return true; } catch (WebException) { return false; } });
+            Settings.Default["ServerUrl"] = url;
+            return url;
+        }
+
+        public static void UseServer(string url)
+        {
+            Settings.Default["ServerUrl"] = url ?? Url;
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        public static object Call(object owner, string name, params object[] args)
+        {
+            return owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args);
+        }
+
+        /// <summary>
+        /// Pumps the message loop until the condition holds; fails after 20 seconds.
+        /// </summary>
+        public static void WaitFor(Func<bool> condition)
+        {
+            var clock = Stopwatch.StartNew();
+            while (!condition())
+            {
+                Assert.True(clock.Elapsed.TotalSeconds < 20, "timed out");
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+    }
+}
