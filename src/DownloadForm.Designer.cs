@@ -29,8 +29,9 @@ namespace FileTransfer
             // 
             // infoTextBox
             // 
-            this.infoTextBox.Dock = System.Windows.Forms.DockStyle.Fill;
             this.infoTextBox.Multiline = true;
+            this.infoTextBox.Location = new System.Drawing.Point(8, 18);
+            this.infoTextBox.Size = new System.Drawing.Size(384, 114);
             this.infoTextBox.Name = "infoTextBox";
             this.infoTextBox.ReadOnly = true;
             this.infoTextBox.TabIndex = 0;

@@ -95,6 +95,10 @@ namespace FileTransfer
 			get { return this.iconIndex; }
 			set 
 			{ 
+				// DottedTreeView.OnDrawNode sets the index on every paint, so only a change
+				// repaints; otherwise each paint would ask for the next one.
+				if (this.iconIndex == value)
+					return;
 				this.iconIndex = value;
 				if (TreeView != null)
 					TreeView.Invalidate();
