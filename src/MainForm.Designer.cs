@@ -73,6 +73,7 @@ namespace FileTransfer
             this.treeNode2});
             this.treeDevice.Size = new System.Drawing.Size(230, 410);
             this.treeDevice.TabIndex = 1;
+            this.treeDevice.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.OnDeviceSelected);
             // 
             // lvShPackage
             // 
@@ -91,6 +92,8 @@ namespace FileTransfer
             this.lvShPackage.SmallImageList = _lvCountryImageList;
             this.lvShPackage.TabIndex = 2;
             this.lvShPackage.View = System.Windows.Forms.View.Details;
+            this.lvShPackage.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.OnColumnClick);
+            this.lvShPackage.SelectedIndexChanged += new System.EventHandler(this.OnPackageSelected);
             // 
             // chPackage
             // 
@@ -121,6 +124,7 @@ namespace FileTransfer
             this.lbRelease.Name = "lbRelease";
             this.lbRelease.Size = new System.Drawing.Size(138, 410);
             this.lbRelease.TabIndex = 3;
+            this.lbRelease.SelectedIndexChanged += new System.EventHandler(this.OnReleaseClicked);
             // 
             // pbBusy
             // 
@@ -137,6 +141,7 @@ namespace FileTransfer
             this.btnCheck.Name = "btnCheck";
             this.btnCheck.Size = new System.Drawing.Size(100, 23);
             this.btnCheck.TabIndex = 4;
+            this.btnCheck.Click += new System.EventHandler(this.OnCheckClick);
             // 
             // MainForm
             // 

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using Xunit;
 
@@ -10,33 +8,38 @@ namespace FileTransfer.Tests
 {
     public class DownloadFormTests
     {
-        private static readonly string ReleaseFolder = Path.Combine("stubs", "data", "releases", "1300-0101", "1.9.A.0.3_R2A_GSM");
+        private static readonly string ReleaseFolder = Path.Combine("stubs", "data", "releases", "1300-0101", "1.10.A.0.1_R1A_GSM");
 
         /// <summary>
-        /// The served release 1.9.A.0.3 of package 1300-0101: its files in name order, ids from 1.
+        /// Picks the newest release of package 1300-0101 in the main window, as by the keyboard,
+        /// and gives the download window that it opens.
         /// </summary>
-        private static DownloadForm OpenServedRelease()
+        private static DownloadForm PickServedRelease(MainForm main)
         {
-            FileEntry[] files = Directory.GetFiles(Path.Combine(Stub.Root, ReleaseFolder)).OrderBy(path => path, StringComparer.Ordinal)
-                .Select((path, index) => new FileEntry((ulong)index + 1, Path.GetFileName(path), (ulong)new FileInfo(path).Length, 0, 0, 0)).ToArray();
-            var entry = new ProfileEntry(new DeviceModel("A1001", "1", "AB12"), "1300-0001", "Global", "Commercial", 1);
-            var form = new DownloadForm(new DeviceProfile(entry, "1300-0101", "Global", "Commercial", 1, 1), new ReleaseInfo("1.9.A.0.3", "R2A", "GSM", files));
-            form.Show();
-            return form;
+            MainFormTests.SelectModel(main, "1300-0001");
+            CenteredListBox releases = MainFormTests.SelectPackage(main, "1300-0101");
+            Stub.Call(releases, "OnKeyDown", new KeyEventArgs(Keys.Down));
+            releases.SelectedIndex = 0;
+            Stub.WaitFor(() => Application.OpenForms.OfType<DownloadForm>().Any());
+            return Application.OpenForms.OfType<DownloadForm>().Single();
         }
 
         [Fact]
-        public void StartDownloadsEveryFileOfTheReleaseIntoTheDefaultFolder()
+        public void APickedReleaseDownloadsEveryFileIntoTheDefaultFolder()
         {
-            Stub.UseServer(null);
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(folder);
             Environment.CurrentDirectory = folder;
-            using (DownloadForm form = OpenServedRelease())
+            using (MainForm main = MainFormTests.OpenLoaded())
+            using (DownloadForm form = PickServedRelease(main))
             {
-                Assert.Contains("Size: 5 KB", Stub.Field<TextBox>(form, "infoTextBox").Text);
+                string info = Stub.Field<TextBox>(form, "infoTextBox").Text;
+                Assert.Contains("CDA: 1300-0101", info);
+                Assert.Contains("Release: 1.10.A.0.1 / R1A", info);
+                Assert.Contains("Size: 6 KB", info);
+
                 Stub.Field<Button>(form, "startButton").PerformClick();
-                Stub.WaitFor(() => Stub.Field<Label>(form, "statusLabel").Text.StartsWith("Done: 2 files, 5 KB"));
+                Stub.WaitFor(() => Stub.Field<Label>(form, "statusLabel").Text.StartsWith("Done: 2 files, 6 KB"));
 
                 Assert.Equal(File.ReadAllBytes(Path.Combine(Stub.Root, ReleaseFolder, "boot.bin")), File.ReadAllBytes(Path.Combine(folder, "xfdownload", "FILE_1")));
                 Assert.Equal(File.ReadAllBytes(Path.Combine(Stub.Root, ReleaseFolder, "system.bin")), File.ReadAllBytes(Path.Combine(folder, "xfdownload", "FILE_2")));
@@ -45,36 +48,27 @@ namespace FileTransfer.Tests
         }
 
         [Fact]
-        public void StoppedServerEndsInAMessageAndTheFormCanStartAgain()
+        public void AStoppedServerEndsInAMessageAndTheFormCanStartAgain()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            Stub.UseServer("http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/");
-            listener.Stop();
             Environment.CurrentDirectory = Path.GetTempPath();
-
-            string caption = null;
-            using (DownloadForm form = OpenServedRelease())
-            using (var timer = new Timer { Interval = 50 })
+            using (MainForm main = MainFormTests.OpenLoaded())
+            using (DownloadForm form = PickServedRelease(main))
             {
-                // The message box is modal, so it is closed from a timer inside its own loop.
-                timer.Tick += (sender, e) =>
-                {
-                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(open => open != form && open.Visible);
-                    if (box != null) { caption = box.Text; box.Close(); }
-                };
-                timer.Start();
+                Stub.UseServer("http://127.0.0.1:" + Stub.ClosedPort() + "/");
                 try
                 {
-                    Stub.Field<Button>(form, "startButton").PerformClick();
-                    Stub.WaitFor(() => caption != null && Stub.Field<Button>(form, "startButton").Enabled);
+                    var captions = Stub.ClosingMessageBoxes(closed =>
+                    {
+                        Stub.Field<Button>(form, "startButton").PerformClick();
+                        Stub.WaitFor(() => closed.Count > 0 && Stub.Field<Button>(form, "startButton").Enabled);
+                    });
+                    Assert.Equal(new[] { "Download" }, captions);
                 }
                 finally
                 {
                     Stub.UseServer(null);
                 }
 
-                Assert.Equal("Download", caption);
                 Assert.StartsWith("Download failed at file 1 of 2, attempt 1", Stub.Field<Label>(form, "statusLabel").Text);
             }
         }
