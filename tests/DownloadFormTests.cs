@@ -11,15 +11,15 @@ namespace FileTransfer.Tests
         private static readonly string ReleaseFolder = Path.Combine("stubs", "data", "releases", "1300-0101", "1.10.A.0.1_R1A_GSM");
 
         /// <summary>
-        /// Picks the newest release of package 1300-0101 in the main window, as by the keyboard,
-        /// and gives the download window that it opens.
+        /// Clicks the newest release of package 1300-0101 in the main window and gives the download
+        /// window that it opens.
         /// </summary>
         private static DownloadForm PickServedRelease(MainForm main)
         {
             MainFormTests.SelectModel(main, "1300-0001");
             CenteredListBox releases = MainFormTests.SelectPackage(main, "1300-0101");
-            Stub.Call(releases, "OnKeyDown", new KeyEventArgs(Keys.Down));
-            releases.SelectedIndex = 0;
+            System.Drawing.Rectangle first = releases.GetItemRectangle(0);
+            Stub.Click(releases, new System.Drawing.Point(first.X + first.Width / 2, first.Y + first.Height / 2));
             Stub.WaitFor(() => Application.OpenForms.OfType<DownloadForm>().Any());
             return Application.OpenForms.OfType<DownloadForm>().Single();
         }

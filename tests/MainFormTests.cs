@@ -22,7 +22,9 @@ namespace FileTransfer.Tests
         internal static NativeListView SelectModel(MainForm form, string cda)
         {
             DottedTreeView tree = Stub.Field<DottedTreeView>(form, "treeDevice");
-            tree.SelectedNode = tree.Nodes.Find(cda, true).Single();
+            TreeNode model = tree.Nodes.Find(cda, true).Single();
+            Stub.Click(tree, new System.Drawing.Point(model.Bounds.X + 2, model.Bounds.Y + 2));
+            Assert.Same(model, tree.SelectedNode);
             return Stub.Field<NativeListView>(form, "lvShPackage");
         }
 

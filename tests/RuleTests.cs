@@ -73,6 +73,14 @@ namespace FileTransfer.Tests
         }
 
         [Fact]
+        public void TheCipherKeysItsStateToAPermutationThatFollowsTheKey()
+        {
+            byte[] state = Stub.Field<byte[]>(new StreamCipher(new byte[] { 1, 2, 3 }), "state");
+            Assert.Equal(Enumerable.Range(0, 256).Select(value => (byte)value), state.OrderBy(value => value));
+            Assert.NotEqual(state, Stub.Field<byte[]>(new StreamCipher(new byte[] { 1, 2, 4 }), "state"));
+        }
+
+        [Fact]
         public void AStoppedDownloaderEndsCancelledAndCanRunAgain()
         {
             SynchronizationContext.SetSynchronizationContext(null);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -69,6 +70,16 @@ namespace FileTransfer.Tests
         public static object Call(object owner, string name, params object[] args)
         {
             return owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args);
+        }
+
+        /// <summary>
+        /// A left click at a client point, as the window messages that the control receives.
+        /// </summary>
+        public static void Click(Control control, Point point)
+        {
+            MethodInfo wndProc = control.GetType().GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (int message in new[] { 0x201, 0x202 })
+                wndProc.Invoke(control, new object[] { Message.Create(control.Handle, message, (IntPtr)1, (IntPtr)((point.Y << 16) | point.X)) });
         }
 
         /// <summary>
