@@ -6,9 +6,12 @@
                                    gives an empty <releases/>
   GET /files/CDA/VERSION/ID        the bytes of one file of a release; unknown: 404
 A release's files are the files of its folder, sorted by name; their ids (1, 2, ...), sizes and
-checksums (CRC-32) are computed from them. Usage: firmware_server.py PORT"""
+checksums (CRC-32) are computed from them. It stops when the process that started it ends.
+Usage: firmware_server.py PORT"""
 import os
 import sys
+import threading
+import time
 import zlib
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from xml.sax.saxutils import quoteattr
@@ -72,5 +75,12 @@ class Handler(BaseHTTPRequestHandler):
         self.wfile.write(body)
 
 
+def stop_with_parent(parent):
+    while os.getppid() == parent:
+        time.sleep(1)
+    os._exit(0)
+
+
 if __name__ == "__main__":
+    threading.Thread(target=stop_with_parent, args=(os.getppid(),), daemon=True).start()
     ThreadingHTTPServer(("127.0.0.1", int(sys.argv[1])), Handler).serve_forever()

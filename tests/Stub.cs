@@ -36,19 +36,18 @@ namespace FileTransfer.Tests
 
         private static string Start()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-
+            int port = ClosedPort();
             Process server = Process.Start(new ProcessStartInfo("python3", "stubs/firmware_server.py " + port)
             {
                 WorkingDirectory = Root,
                 UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
                 RedirectStandardError = true
             });
             server.ErrorDataReceived += (sender, e) => { };
             server.BeginErrorReadLine();
+            server.BeginOutputReadLine();
             AppDomain.CurrentDomain.ProcessExit += (sender, e) => server.Kill();
 
             string url = "http://127.0.0.1:" + port + "/";
@@ -65,11 +64,6 @@ namespace FileTransfer.Tests
         public static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-        }
-
-        public static object Call(object owner, string name, params object[] args)
-        {
-            return owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args);
         }
 
         /// <summary>
@@ -89,8 +83,9 @@ namespace FileTransfer.Tests
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
-            return ((IPEndPoint)listener.LocalEndpoint).Port;
+            return port;
         }
 
         /// <summary>
