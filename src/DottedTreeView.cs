@@ -323,6 +323,8 @@ namespace FileTransfer
 							e.Graphics.DrawImage(img, new Rectangle(iLevel, imgTop, img.Width, img.Height),
 							new Rectangle(0, 0, img.Width, img.Height), GraphicsUnit.Pixel);
 							iLevel += img.Width;
+							// The image list hands out a new copy of the image on each call.
+							img.Dispose();
 						}
 					}
 				}
@@ -349,6 +351,7 @@ namespace FileTransfer
 								r.X = r.X + (r.Width - 2);
 								r.Width = TextRenderer.MeasureText((string)e.Node.Tag, nodeFont).Width;
 								TextRenderer.DrawText(e.Graphics, (string)e.Node.Tag, nodeFont, r, hot ? hotTextColor : (cNode != null) ? cNode.TagColor : SystemColors.GrayText);
+								nodeFont.Dispose();
 							}
 						}
 					}

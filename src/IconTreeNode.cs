@@ -47,6 +47,7 @@ namespace FileTransfer
 							// One point smaller, matching the tag font used by DottedTreeView.
 							labelFont = new Font(labelFont.FontFamily, labelFont.Size - 1);
 							bounds.Width += TextRenderer.MeasureText((string)Tag, labelFont).Width - 1;
+							labelFont.Dispose();
 						}
 					}
 				}
