@@ -2,8 +2,8 @@
  * Keeps the request, response and received bytes of one web transfer in DownloadStats. JarLauncher
  * builds, once when the type is first used, the path to a Java archive, two candidate java.exe
  * locations and the error texts shown to the user. The runtime folder names and the messages all
- * carry the bit width chosen from ai.kf(), so every path and message names the same width, 32 or
- * 64.
+ * carry the bit width chosen from Environment.Is64BitOperatingSystem, so every path and message
+ * names the same width, 32 or 64.
  */
 using System;
 using System.Net;
@@ -76,7 +76,7 @@ namespace FileTransfer
         /// Declared before the paths and messages that use it, because static initializers run in
         /// textual order; moving it below them would build those strings with a null width.
         /// </summary>
-        private static string architectureBits = ai.kf() ? "64" : "32";
+        private static string architectureBits = System.Environment.Is64BitOperatingSystem ? "64" : "32";
         private static string flasherJavaPath = System.IO.Path.Combine(System.Environment.CurrentDirectory, string.Concat(new object[]
         {
             "x10flasher_lib\\winjre",
@@ -86,7 +86,7 @@ namespace FileTransfer
         }));
 
         /// <summary>
-        /// For example, when ai.kf() returns true this becomes the current directory plus
+        /// For example, on a 64-bit system this becomes the current directory plus
         /// jre64\bin\java.exe; the directory is read only once, so later changes to it are not
         /// seen.
         /// </summary>
