@@ -70,33 +70,21 @@ namespace FileTransfer
         {
         }
 
-        private static string jarPath = System.IO.Path.Combine(System.Environment.CurrentDirectory, "XperiFirm.jar");
+        private static string jarPath = System.IO.Path.Combine(System.Environment.CurrentDirectory, JarFileName);
         private const string JavaExecutable = "java.exe";
         /// <summary>
         /// Declared before the paths and messages that use it, because static initializers run in
         /// textual order; moving it below them would build those strings with a null width.
         /// </summary>
         private static string architectureBits = System.Environment.Is64BitOperatingSystem ? "64" : "32";
-        private static string flasherJavaPath = System.IO.Path.Combine(System.Environment.CurrentDirectory, string.Concat(new object[]
-        {
-            "x10flasher_lib\\winjre",
-            architectureBits,
-            "\\bin\\",
-            "java.exe"
-        }));
+        private static string flasherJavaPath = System.IO.Path.Combine(System.Environment.CurrentDirectory, "x10flasher_lib\\winjre" + architectureBits + "\\bin\\" + JavaExecutable);
 
         /// <summary>
         /// For example, on a 64-bit system this becomes the current directory plus
         /// jre64\bin\java.exe; the directory is read only once, so later changes to it are not
         /// seen.
         /// </summary>
-        private static string bundledJavaPath = System.IO.Path.Combine(System.Environment.CurrentDirectory, string.Concat(new object[]
-        {
-            "jre",
-            architectureBits,
-            "\\bin\\",
-            "java.exe"
-        }));
+        private static string bundledJavaPath = System.IO.Path.Combine(System.Environment.CurrentDirectory, "jre" + architectureBits + "\\bin\\" + JavaExecutable);
 
         private const string JarFileName = "XperiFirm.jar";
 
