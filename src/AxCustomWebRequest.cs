@@ -16,7 +16,7 @@ namespace FileTransfer
     {
         public DownloadStats()
         {
-            this.nb();
+            this.Initialize();
         }
 
         public HttpWebRequest Request

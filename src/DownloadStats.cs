@@ -5,7 +5,7 @@ namespace FileTransfer
         /// <summary>
         /// Starts with no request or response and an empty buffer of BufferSize bytes.
         /// </summary>
-        private void nb()
+        private void Initialize()
         {
             this.request = null;
             this.response = null;
