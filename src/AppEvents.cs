@@ -30,7 +30,7 @@ namespace FileTransfer
         private static volatile Dictionary<string, ProfileEntry> m_DevDict = new Dictionary<string, ProfileEntry>();
         private static volatile Dictionary<string, DeviceProfile> m_CdfDict = new Dictionary<string, DeviceProfile>();
 
-        private static Downloader m_Power = null;
+        private static Downloader m_Task = null;
         #endregion
 
         public static Dictionary<string, ProfileEntry> Entries
@@ -48,12 +48,12 @@ namespace FileTransfer
             get
             {
                 // The null check lets status be queried before any task exists.
-                if (m_Power == null)
+                if (m_Task == null)
                 {
                     return false;
                 }
 
-                return m_Power.IsRunning;
+                return m_Task.IsRunning;
             }
         }
 
@@ -63,11 +63,11 @@ namespace FileTransfer
         /// </summary>
         public static void RunTask(ProgressCallback procedure)
         {
-            m_Power = new Downloader(procedure);
-            m_Power.Finished += (sender, e) => Started?.Invoke(sender, e);
-            m_Power.Progressed += (sender, e) => Stopped?.Invoke(sender, e);
-            m_Power.StatusChanged += (sender, e) => Updated?.Invoke(sender, e);
-            m_Power.Start();
+            m_Task = new Downloader(procedure);
+            m_Task.Started += (sender, e) => Started?.Invoke(sender, e);
+            m_Task.Stopped += (sender, e) => Stopped?.Invoke(sender, e);
+            m_Task.StatusChanged += (sender, e) => Updated?.Invoke(sender, e);
+            m_Task.Start();
         }
 
         /// <summary>
@@ -75,9 +75,9 @@ namespace FileTransfer
         /// </summary>
         public static void StopTask()
         {
-            if (m_Power != null)
+            if (m_Task != null)
             {
-                m_Power.Stop();
+                m_Task.Stop();
             }
         }
 
@@ -85,12 +85,12 @@ namespace FileTransfer
         {
             get
             {
-                if (m_Power == null)
+                if (m_Task == null)
                 {
                     return false;
                 }
 
-                return m_Power.IsCancelRequested;
+                return m_Task.IsCancelRequested;
             }
         }
     }

@@ -18,7 +18,7 @@ namespace FileTransfer
 
             if (worker == null || worker.ThreadState != ThreadState.Unstarted)
             {
-                worker = new Thread(new ThreadStart(Power));
+                worker = new Thread(new ThreadStart(Run));
             }
 
             worker.IsBackground = true;
@@ -39,16 +39,16 @@ namespace FileTransfer
             }
         }
 
-        private void Power()
+        private void Run()
         {
-            Raise(Finished, new SyncContextArgs(syncContext));
+            Raise(Started, new SyncContextArgs(syncContext));
 
             taskProcedure();
 
             bool canceled = cancelRequested;
             running = false;
             done = true;
-            Raise(Progressed, new SyncContextCancelArgs(syncContext, canceled));
+            Raise(Stopped, new SyncContextCancelArgs(syncContext, canceled));
             Raise(StatusChanged, new SyncContextEndArgs(syncContext));
         }
 

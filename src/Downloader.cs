@@ -13,9 +13,9 @@ namespace FileTransfer
     {
         #region Events
 
-        public event ProgressHandler Progressed;
+        public event ProgressHandler Stopped;
 
-        public event StartedHandler Finished;
+        public event StartedHandler Started;
 
         public event StatusChangedHandler StatusChanged;
 
@@ -46,7 +46,7 @@ namespace FileTransfer
             // context; on a thread without a context this is null.
             syncContext = SynchronizationContext.Current;
             // The thread is created here but not started; Start starts it.
-            worker = new Thread(new ThreadStart(Power));
+            worker = new Thread(new ThreadStart(Run));
             taskProcedure = taskProc;
         }
 

@@ -88,7 +88,7 @@ namespace FileTransfer.Tests
             int runs = 0;
             downloader = new Downloader(() => { runs++; while (runs == 1 && !downloader.IsCancelRequested) Thread.Sleep(5); });
             var canceled = new System.Collections.Generic.List<bool>();
-            downloader.Progressed += (sender, e) => canceled.Add(e.Canceled);
+            downloader.Stopped += (sender, e) => canceled.Add(e.Canceled);
             int ends = 0;
             downloader.StatusChanged += (sender, e) => ends++;
 
