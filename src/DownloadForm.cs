@@ -66,9 +66,9 @@ namespace FileTransfer
             stats = new DownloadStats();
             stopwatch = new Stopwatch();
             elapsed = new TimeSpan();
-            // The downloader reports progress through OnProgress and status changes through
+            // The downloader runs DownloadFiles on its worker and reports the end through
             // OnStatusChanged on this form.
-            this.downloader = new Downloader(new ProgressCallback(this.OnProgress));
+            this.downloader = new Downloader(new ProgressCallback(this.DownloadFiles));
             this.downloader.StatusChanged += new StatusChangedHandler(this.OnStatusChanged);
             this.fileStreams = new FileStream[this.fileCount];
             this.donePlayer = new SoundPlayer(Resources.DoneSound);
