@@ -297,9 +297,9 @@ namespace FileTransfer
                         }
                         break;
                     case 3:
-                        // Version order comes from ParsePackageVersion on the two column 3 texts,
-                        // and a result of 0 falls back to the package name.
-                        result = ReleaseInfo.ReleaseComparer.ParsePackageVersion(item1.SubItems[3].Text, item2.SubItems[3].Text);
+                        // Version order comes from ComparePackageVersions on the two column 3
+                        // texts, and a result of 0 falls back to the package name.
+                        result = ReleaseInfo.ReleaseComparer.ComparePackageVersions(item1.SubItems[3].Text, item2.SubItems[3].Text);
                         if (result == 0)
                         {
                             result = string.Compare(item1.Text, item2.Text);

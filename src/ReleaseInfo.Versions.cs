@@ -33,7 +33,7 @@ namespace FileTransfer
 			/// <summary>
 			/// Compares two package version texts as CompareVersions does, with NotAvailable lowest.
 			/// </summary>
-			public static int ParsePackageVersion(string x, string y)
+			public static int ComparePackageVersions(string x, string y)
 			{
 				bool missing1 = x == NotAvailable;
 				bool missing2 = y == NotAvailable;

@@ -26,12 +26,12 @@ namespace FileTransfer.Tests
         [Fact]
         public void VersionsCompareNumberByNumberWithNotAvailableLowest()
         {
-            Assert.True(ReleaseInfo.ReleaseComparer.ParsePackageVersion("1.10.A.0.1", "1.9.A.0.3") > 0);
-            Assert.True(ReleaseInfo.ReleaseComparer.ParsePackageVersion("1.9.B.0.3", "1.9.A.0.3") > 0);
-            Assert.True(ReleaseInfo.ReleaseComparer.ParsePackageVersion("1.9.A", "1.9.A.0.3") < 0);
-            Assert.True(ReleaseInfo.ReleaseComparer.ParsePackageVersion(ReleaseInfo.NotAvailable, "0.0.1") < 0);
-            Assert.True(ReleaseInfo.ReleaseComparer.ParsePackageVersion("0.0.1", ReleaseInfo.NotAvailable) > 0);
-            Assert.Equal(0, ReleaseInfo.ReleaseComparer.ParsePackageVersion(ReleaseInfo.NotAvailable, ReleaseInfo.NotAvailable));
+            Assert.True(ReleaseInfo.ReleaseComparer.ComparePackageVersions("1.10.A.0.1", "1.9.A.0.3") > 0);
+            Assert.True(ReleaseInfo.ReleaseComparer.ComparePackageVersions("1.9.B.0.3", "1.9.A.0.3") > 0);
+            Assert.True(ReleaseInfo.ReleaseComparer.ComparePackageVersions("1.9.A", "1.9.A.0.3") < 0);
+            Assert.True(ReleaseInfo.ReleaseComparer.ComparePackageVersions(ReleaseInfo.NotAvailable, "0.0.1") < 0);
+            Assert.True(ReleaseInfo.ReleaseComparer.ComparePackageVersions("0.0.1", ReleaseInfo.NotAvailable) > 0);
+            Assert.Equal(0, ReleaseInfo.ReleaseComparer.ComparePackageVersions(ReleaseInfo.NotAvailable, ReleaseInfo.NotAvailable));
 
             var releases = new[] { "2.0.B.1.40/R1A", "2.0.B.1.5/R3A", "2.0.B.1.5/R10A" }
                 .Select(text => new ReleaseInfo(text.Split('/')[0], text.Split('/')[1], "LTE", new FileEntry[0])).ToList();
