@@ -40,7 +40,7 @@ namespace FileTransfer
 			get { return this.number; }
 			// Out-of-range values are clamped rather than rejected, e.g. -5 becomes 0 and
 			// 123456789 becomes 99999999.
-			set { this.number = (value < 0) ? 0 : (value > 99999999) ? 99999999 : value; }
+			set { this.number = (value < MinimumValue) ? MinimumValue : (value > MaximumValue) ? MaximumValue : value; }
 		}
 
 		/// <summary>
