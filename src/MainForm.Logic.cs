@@ -20,7 +20,7 @@ namespace FileTransfer
         {
             pbBusy.Image = busy ? Resources.BusyImage : Resources.IdleImage;
             tsLbTask.Text = text;
-            btnCheck.Text = busy ? Key_TaskResume : Key_TaskStart;
+            btnCheck.Text = busy ? Key_TaskStop : Key_TaskStart;
         }
 
         private void SetStatus(string text)

@@ -18,14 +18,14 @@ namespace FileTransfer
 {
     public sealed partial class MainForm : Form
     {
-        #region Constant fields constant fields
+        #region Constant fields
 
         /// <summary>
         /// Label texts for the task states; the constructor applies Key_TaskFinish, so the form
         /// opens idle.
         /// </summary>
         private const string Key_TaskStart = "Check All";
-        private const string Key_TaskResume = "Stop";
+        private const string Key_TaskStop = "Stop";
         private const string Key_TaskFinish = "Idle";
 
         // Node tags and keys
@@ -157,9 +157,9 @@ namespace FileTransfer
 
             // These labels are added after InitializeComponent, so they follow the designer's
             // items on the strip.
-            tsLbVersion = new ToolStripStatusLabel("Version " + "3.0b");
+            tsLbVersion = new ToolStripStatusLabel("Version 3.0b");
             tsLbVersion.BackColor = Color.Transparent;
-            int index = sbStatus.Items.Add(tsLbVersion);
+            sbStatus.Items.Add(tsLbVersion);
 
             ToolStripStatusLabel tsLbCopyright = new ToolStripStatusLabel("by PelvaRo");
             tsLbCopyright.BackColor = Color.Transparent;
@@ -168,7 +168,7 @@ namespace FileTransfer
             // 14-pixel right margin, its text sits near the right edge.
             tsLbCopyright.Spring = true;
             tsLbCopyright.TextAlign = ContentAlignment.MiddleRight;
-            int index2 = sbStatus.Items.Add(tsLbCopyright);
+            sbStatus.Items.Add(tsLbCopyright);
         }
 
         public static MainForm Instance => _instance;
