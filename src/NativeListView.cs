@@ -16,11 +16,11 @@ namespace FileTransfer
         #region Constant indexes
 
         public const int ListViewMsgBase = 0x1000;
-        public const int ListViewMsgStyle1 = 0x101F;
+        public const int ListViewMsgGetHeader = 0x101F;
 
-        public const int ListViewMsgStyle2 = 0x1200;
-        public const int ListViewMsgStyle3 = 0x120B;
-        public const int ListViewMsgStyle4 = 0x120C;
+        public const int HeaderMsgBase = 0x1200;
+        public const int HeaderMsgGetItem = 0x120B;
+        public const int HeaderMsgSetItem = 0x120C;
 
         private const int WM_KILLFOCUS = 0x0008;
         private const int WM_LBUTTONDOWN = 0x0201;
@@ -52,12 +52,12 @@ namespace FileTransfer
         /// </summary>
         public void SetSortIcon(int columnIndex, SortOrder order)
         {
-            IntPtr header = SendMessage(Handle, ListViewMsgStyle1, IntPtr.Zero, IntPtr.Zero);
+            IntPtr header = SendMessage(Handle, ListViewMsgGetHeader, IntPtr.Zero, IntPtr.Zero);
 
             for (int column = 0; column < Columns.Count; column++)
             {
                 var item = new ListItemNative { Mask = ListItemNative.ItemMaskFlags.TextFlag };
-                SendMessage(header, ListViewMsgStyle3, new IntPtr(column), ref item);
+                SendMessage(header, HeaderMsgGetItem, new IntPtr(column), ref item);
 
                 item.State &= ~(ListItemNative.ItemStateFlags.StateChanged | ListItemNative.ItemStateFlags.StateValid);
                 if (column == columnIndex && order == SortOrder.Ascending)
@@ -69,7 +69,7 @@ namespace FileTransfer
                     item.State |= ListItemNative.ItemStateFlags.StateValid;
                 }
 
-                SendMessage(header, ListViewMsgStyle4, new IntPtr(column), ref item);
+                SendMessage(header, HeaderMsgSetItem, new IntPtr(column), ref item);
             }
         }
 
