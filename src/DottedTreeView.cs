@@ -188,7 +188,7 @@ namespace FileTransfer
 				var w = (cNode != null && cNode.Icons != null) ? cNode.Icons.ImageSize.Width : 0;
 
 				// X where the icon starts; it advances past the icon before text is drawn.
-				var iLevel = e.Node.Level * Indent + Margin.Size.Width;
+				var iconLeft = e.Node.Level * Indent + Margin.Size.Width;
 				if (hot)
 				{
 					var widthDifference = 0;
@@ -201,7 +201,7 @@ namespace FileTransfer
 						selectedRectangle.Width = Width - widthDifference - 4;
 					else
 					{
-						selectedRectangle.X = iLevel + w;
+						selectedRectangle.X = iconLeft + w;
 						selectedRectangle.Width = r.Width - w;
 					}
 
@@ -226,8 +226,7 @@ namespace FileTransfer
 				{
 					using (var p = new Pen(Color.Black))
 					{
-						var n = e.Bounds;
-						var y = (n.Top + e.Bounds.Bottom) / 2;
+						var y = (e.Bounds.Top + e.Bounds.Bottom) / 2;
 
 						p.DashStyle = this.RootLineDashStyle;
 						// Level 0 nodes follow ShowRootLines and deeper nodes follow
@@ -239,8 +238,8 @@ namespace FileTransfer
 							{
 								// Vertical stub from the middle of an expanded node down toward
 								// its first child, centred under its icon.
-								var childTop = LineOffset + (e.Node.Level * Indent) + (w / 2);
-								e.Graphics.DrawLine(p, childTop, y + 1, childTop, e.Bounds.Bottom);
+								var childLineLeft = LineOffset + (e.Node.Level * Indent) + (w / 2);
+								e.Graphics.DrawLine(p, childLineLeft, y + 1, childLineLeft, e.Bounds.Bottom);
 							}
 						}
 
@@ -300,7 +299,7 @@ namespace FileTransfer
 
 								// Horizontal branch runs from the vertical line to the middle of
 								// the icon.
-								e.Graphics.DrawLine(p, nodeLeft + 1, y, iLevel + w / 2, y);
+								e.Graphics.DrawLine(p, nodeLeft + 1, y, iconLeft + w / 2, y);
 							}
 						}
 					}
@@ -320,9 +319,9 @@ namespace FileTransfer
 							var img = cNode.Icons.Images[cNode.IconIndex];
 							var imgTop = e.Bounds.Y + e.Bounds.Height / 2 - img.Height / 2 - 1;
 
-							e.Graphics.DrawImage(img, new Rectangle(iLevel, imgTop, img.Width, img.Height),
+							e.Graphics.DrawImage(img, new Rectangle(iconLeft, imgTop, img.Width, img.Height),
 							new Rectangle(0, 0, img.Width, img.Height), GraphicsUnit.Pixel);
-							iLevel += img.Width;
+							iconLeft += img.Width;
 							// The image list hands out a new copy of the image on each call.
 							img.Dispose();
 						}
@@ -334,7 +333,7 @@ namespace FileTransfer
 					if (!e.Node.IsEditing)
 					{
 						var nodeFont = (e.Node.NodeFont != null) ? e.Node.NodeFont : Font;
-						r.X = iLevel + 1;
+						r.X = iconLeft + 1;
 
 						r.Y = r.Y - 1;
 						var size = TextRenderer.MeasureText(e.Node.Text, nodeFont);
