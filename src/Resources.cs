@@ -204,8 +204,7 @@ namespace FileTransfer
 		{
 			get
 			{
-				bool areEqual = object.ReferenceEquals(Resources.resourceMan, null);
-				if (areEqual)
+				if (object.ReferenceEquals(Resources.resourceMan, null))
 				{
 					ResourceManager resourceManager = new ResourceManager("A.\u0012\u0002", typeof(Resources).Assembly);
 					Resources.resourceMan = resourceManager;
