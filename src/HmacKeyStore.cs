@@ -11,10 +11,10 @@ namespace FileTransfer
     {
         #region Static attributes
 
-        private const string Key__HmacSha1Base64_11 = "HMACKEYPLACEHOLDER00";
-        private const int Key__HmacSha1Base64_11_Index = 18;
+        private const string HmacKeyBase64 = "HMACKEYPLACEHOLDER00";
+        private const int HmacKeyBase64Index = 18;
 
-        private static HMACSHA1 _hmacSha1 = new HMACSHA1(Convert.FromBase64String(Key__HmacSha1Base64_11));
+        private static HMACSHA1 _hmacSha1 = new HMACSHA1(Convert.FromBase64String(HmacKeyBase64));
 
         #endregion
         public HmacKeyStore() { }
