@@ -64,8 +64,8 @@ namespace FileTransfer
 				throw new ArgumentNullException("obj");
 			if (this.GetType() != obj.GetType())
 				throw new ArgumentException("obj");
-			var cId = (DigitCode)obj;
-			return this.number.CompareTo(cId.Value);
+			var other = (DigitCode)obj;
+			return this.number.CompareTo(other.Value);
 		}
 
 		/// <summary>
@@ -79,8 +79,8 @@ namespace FileTransfer
 				return false;
 			if (this.GetType() != obj.GetType())
 				return false;
-			var cId = (DigitCode)obj;
-			return this.number == cId.Value;
+			var other = (DigitCode)obj;
+			return this.number == other.Value;
 		}
 
 		/// <summary>
